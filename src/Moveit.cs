@@ -15,8 +15,8 @@ public class Moveit : MonoBehaviour {
 	}
 
 	void Update() {
-		//Play the running noise regardless of jumping or not
-		myStuff [7].Play ();
+		//Play the running noise while running, regardless of jumping or not, without restarting it
+		if (Input.GetAxisRaw ("Horizontal") != 0 && !myStuff [7].isPlaying) myStuff [7].Play ();
 		// Raw axis gives -1, 0 or 1; at speed 5 and 0.02s frames that is 0.1 units per frame.
 		float move = Input.GetAxisRaw ("Horizontal") * (speed * Time.deltaTime);
 		//Updates the animator to see if the character moved relevant of direction

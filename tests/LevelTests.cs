@@ -29,7 +29,7 @@ public class LevelTests {
 		level.Frame ("touch Black-Pill1");
 		AssertSets (true, false);
 		Assert.Equal (new float[] { 0, 1, 1 }, Volumes ());
-		Assert.Equal (new[] { 3, 7 }, Played ());
+		Assert.Equal (new[] { 3 }, Played ());
 		Assert.Null (GameObject.Find ("Black-Pill1"));
 		level.Frame ("touch Red-Pill4");
 		AssertSets (false, true);
@@ -43,7 +43,7 @@ public class LevelTests {
 			level.Frame ("touch " + pill);
 			AssertSets (false, false);
 			Assert.Equal (new float[] { 1, 1, 1 }, Volumes ());
-			Assert.Equal (new[] { 7 }, Played ());
+			Assert.Empty (Played ());
 			Assert.Null (GameObject.Find (pill));
 		}
 	}
@@ -62,6 +62,7 @@ public class LevelTests {
 		level.Frame ("right");
 		level.Frame ("");
 		Assert.Equal (-1, level.player.transform.localScale.x);
+		Assert.Empty (Played ());
 		level.Frame ("left");
 		level.Frame ("left");
 		level.Frame ("");
@@ -73,8 +74,7 @@ public class LevelTests {
 	public void JumpGivesForceAndASound () {
 		level.Frame ("jump");
 		Assert.Equal (new Vector2 (0, 300), level.player.rigidbody2D.force);
-		Assert.Equal (2, Played ().Length);
-		Assert.InRange (Played ()[0], 3, 6);
+		Assert.InRange (Assert.Single (Played ()), 3, 6);
 	}
 
 	[Fact]
@@ -92,14 +92,14 @@ public class LevelTests {
 		Assert.False (GameObject.Find ("gameover").renderer.enabled);
 		level.Frame ("y -9");
 		Assert.True (GameObject.Find ("gameover").renderer.enabled);
-		Assert.Equal (new[] { 7, 8 }, Played ());
+		Assert.Equal (new[] { 8 }, Played ());
 	}
 
 	[Fact]
 	public void WinningMutesMusicAndShowsYouWin () {
 		level.Frame ("touch Goal");
 		Assert.Equal (new float[] { 0, 0, 0 }, Volumes ());
-		Assert.Equal (new[] { 7, 9 }, Played ());
+		Assert.Equal (new[] { 9 }, Played ());
 		Assert.True (GameObject.Find ("You Win!").renderer.enabled);
 	}
 
@@ -109,6 +109,6 @@ public class LevelTests {
 		level.Frame ("touch Goal");
 		Assert.DoesNotContain (8, Played ());
 		level.Frame ("touch Goal");
-		Assert.Equal (new[] { 7 }, Played ());
+		Assert.Empty (Played ());
 	}
 }
