@@ -18,8 +18,7 @@ public class Fall : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		Vector3 gameOver = transform.position;
-		Debug.Log (gameOver.y);
+		Debug.Log (transform.position.y);
 		// Threshold is in world units; isPlaying latches so sound and image fire only once per
 		// run.
 		if (transform.position.y < -8 && !isPlaying) {
