@@ -4,7 +4,7 @@ using UnityEngine;
 public class Fall : MonoBehaviour {
 	public GameObject cam;
 	public GameObject end;
-	private AudioSource[] myStuff;
+	private AudioSource[] sounds;
 	//boolean is playing is used so the effects don't repeatedly make noise
 	private bool isPlaying;
 
@@ -13,7 +13,7 @@ public class Fall : MonoBehaviour {
 		// Overwrites any inspector value; needs an object named exactly "gameover" in the scene.
 		end = GameObject.Find ("gameover");
 		isPlaying = false;
-		myStuff = cam.GetComponents <AudioSource>();
+		sounds = cam.GetComponents <AudioSource>();
 	}
 	
 	// Update is called once per frame
@@ -23,7 +23,7 @@ public class Fall : MonoBehaviour {
 		// run.
 		if (transform.position.y < -8 && !isPlaying) {
 			// Needs at least nine AudioSources on cam.
-			myStuff[8].Play ();
+			sounds[8].Play ();
 			end.renderer.enabled = true;
 			isPlaying = true;
 		}

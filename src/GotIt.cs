@@ -17,13 +17,13 @@ public class GotIt : MonoBehaviour {
 	public GameObject rPlatform6;
 	public GameObject rMan;
 	public GameObject cam;
-	private AudioSource[] myStuff;
+	private AudioSource[] sounds;
 
 	// Use this for initialization
 	void Start () {
 		// Overwrites rMan from the scene by name on every pill.
 		rMan = GameObject.Find ("Running-Man");
-		myStuff = cam.GetComponents <AudioSource>();
+		sounds = cam.GetComponents <AudioSource>();
 	}
 
 	//If you touch a power up, its gameObject is used to check the colour and which suit of power you have triggered
@@ -50,11 +50,11 @@ public class GotIt : MonoBehaviour {
 	void gotRed(){
 		// Index 3 is also in Jump's random range, so a pickup and a jump share that source.
 		// Sources 0 and 2 are the red mix, 1 the black mix.
-		myStuff [3].Play ();
+		sounds [3].Play ();
 		// AudioSource volume is clamped to 0..1, so 100 acts as full volume.
-		myStuff [0].volume = 100;
-		myStuff [1].volume = 0;
-		myStuff [2].volume = 100;
+		sounds [0].volume = 100;
+		sounds [1].volume = 0;
+		sounds [2].volume = 100;
 
 		// Red is turned fully on before black is turned off; both run in the same frame, so order
 		// is not visible to the player.
@@ -99,10 +99,10 @@ public class GotIt : MonoBehaviour {
 	//Changes the music mix
 	void gotBlack(){
 		// Same mix rule as gotRed with 0 and 1 swapped: 0 silent, 1 and 2 full.
-		myStuff [3].Play ();
-		myStuff [0].volume = 0;
-		myStuff [1].volume = 100;
-		myStuff [2].volume = 100;
+		sounds [3].Play ();
+		sounds [0].volume = 0;
+		sounds [1].volume = 100;
+		sounds [2].volume = 100;
 
 		bPlatform1.renderer.enabled = true;
 		bPlatform2.renderer.enabled = true;

@@ -4,10 +4,10 @@ public class Jump : MonoBehaviour {
 	public float height = 300;
 	private bool isjumping;
 	public GameObject cam;
-	private AudioSource[] myStuff;
+	private AudioSource[] sounds;
 
 	void Start(){
-		myStuff = cam.GetComponents <AudioSource>();
+		sounds = cam.GetComponents <AudioSource>();
 	}
 
 	//Checks if the character landed somewhere
@@ -27,7 +27,7 @@ public class Jump : MonoBehaviour {
 			// entered.
 			isjumping = true;
 			//Plays a random noise each time you jump
-			myStuff [Random.Range(3,7)].Play ();
+			sounds [Random.Range(3,7)].Play ();
 		}
 	}
 }

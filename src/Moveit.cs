@@ -6,17 +6,17 @@ public class Moveit : MonoBehaviour {
 	private Animator anime;
 	private bool faceRight = false;
 	public GameObject cam;
-	private AudioSource[] myStuff;
+	private AudioSource[] sounds;
 
 	void Start(){
 		//Below statement used to update animator on character
 		anime = GetComponent<Animator>();
-		myStuff = cam.GetComponents <AudioSource>();
+		sounds = cam.GetComponents <AudioSource>();
 	}
 
 	void Update() {
 		//Play the running noise while running, regardless of jumping or not, without restarting it
-		if (Input.GetAxisRaw ("Horizontal") != 0 && !myStuff [7].isPlaying) myStuff [7].Play ();
+		if (Input.GetAxisRaw ("Horizontal") != 0 && !sounds [7].isPlaying) sounds [7].Play ();
 		// Raw axis gives -1, 0 or 1; at speed 5 and 0.02s frames that is 0.1 units per frame.
 		float move = Input.GetAxisRaw ("Horizontal") * (speed * Time.deltaTime);
 		//Updates the animator to see if the character moved relevant of direction

@@ -3,7 +3,7 @@ using UnityEngine;
 public class Winner : MonoBehaviour {
 	public GameObject cam;
 	public GameObject win;
-	private AudioSource[] myStuff;
+	private AudioSource[] sounds;
 	//boolean is used so the ending sounds don't replay
 	private bool isPlaying;
 
@@ -11,7 +11,7 @@ public class Winner : MonoBehaviour {
 	void Start () {
 		win = GameObject.Find ("You Win!");
 		isPlaying = false;
-		myStuff = cam.GetComponents <AudioSource>();
+		sounds = cam.GetComponents <AudioSource>();
 	}
 	
 	// Update is called once per frame
@@ -24,10 +24,10 @@ public class Winner : MonoBehaviour {
 		if(!isPlaying){
 			// Mutes the three music layers set by GotIt; needs at least ten AudioSources for index
 			// 9.
-			myStuff [0].volume = 0;
-			myStuff [1].volume = 0;
-			myStuff [2].volume = 0;
-			myStuff [9].Play ();
+			sounds [0].volume = 0;
+			sounds [1].volume = 0;
+			sounds [2].volume = 0;
+			sounds [9].Play ();
 			
 			win.renderer.enabled = true;
 			isPlaying = true;
